@@ -5,7 +5,6 @@ using System.Timers;
 using System.Windows.Forms;
 using AngleSharp;
 using AngleSharp.Dom;
-using Mapster;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Obsalin.PanelFooter;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Sunny.UI;
+using Z.ExtensionMethods;
 
 namespace Obsalin
 {
