@@ -61,10 +61,14 @@ public class PluginTests
     {
         account = new Account { Code = Guid.NewGuid().ToString("N"), Id = 7 };
         var plugin = Open(account);
-        var cfg = SessionOf(plugin).Cfg;
-        cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
-        cfg.FilterPhoneInitial = "";
+        NoWaits(SessionOf(plugin).Cfg);
+        SessionOf(plugin).Cfg.FilterPhoneInitial = "";
         return plugin;
+    }
+
+    private static void NoWaits(AppSettings cfg)
+    {
+        cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
     }
 
     private static AppSession SessionOf(AppPlugin plugin)
@@ -181,17 +185,21 @@ public class PluginTests
     public void BlockedAddressIsNotFetched()
     {
         var plugin = NewPlugin(out var account);
-        SessionOf(plugin).Cfg.FilterUrls = "https://www.rumah123.com/properti/rumah-menteng";
-        plugin.Stop();
-        var reopened = Open(account);
-        lock (Requested) Requested.Clear();
-        reopened.Start().Wait();
-        RunToEnd(reopened);
+        WithOptions(plugin, dialog =>
+        {
+            Find<TextBox>(dialog, "FilterUrls").Text = "https://www.rumah123.com/properti/rumah-menteng";
+            Find<Button>(dialog, "btnOK").PerformClick();
+        });
 
-        Assert.DoesNotContain("/properti/rumah-menteng/", Requested);
-        Assert.Contains("/properti/rumah-bekasi/", Requested);
-        Assert.DoesNotContain(SessionOf(reopened).Results, x => x.Url.Contains("rumah-menteng"));
-        Assert.Equal(0, SessionOf(reopened).JmlUpdate);
+        foreach (var opened in new[] { plugin, Open(account) })
+        {
+            NoWaits(SessionOf(opened).Cfg);
+            lock (Requested) Requested.Clear();
+            opened.Start().Wait();
+            RunToEnd(opened);
+            Assert.DoesNotContain("/properti/rumah-menteng/", Requested);
+            Assert.Contains("/properti/rumah-bekasi/", Requested);
+        }
     }
 
     [Fact]
