@@ -83,7 +83,7 @@ namespace Obsalin
                 this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
 
-                this.Session.LastUpdate = DateTime.Now;
+                this.Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
