@@ -1,20 +1,9 @@
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Obsalin;
 using Obsalin.Shared;
-using Sunny.UI;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics.Eventing.Reader;
-using System.Windows.Forms;
-using Z.ExtensionMethods;
 
 namespace Obsalin
 {
-    public partial class FrmRumah123ComSetting : UIEditForm
-    {
-    }
-
     public class AppSession
     {
 
