@@ -20,7 +20,7 @@ namespace Obsalin
         private void SetStateProses()
         {
             BtnContinue.Visible = false;
-            if (Session.LastProcess == Module1.SERT("ffd20815934aa51c8d3a8357d9948bd3", 934316593))
+            if (Session.LastProcess == ProcessMark)
             {
                 Category.Enabled = false;
                 LimitResults.Enabled = false;
