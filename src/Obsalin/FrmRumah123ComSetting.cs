@@ -143,26 +143,26 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string s = "";
+            string info = "";
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("+62", "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!(String.IsNullOrEmpty(this.PhoneFormat.Text) || String.IsNullOrEmpty(this.FilterPhoneInitial.Text)))
                 {
-                    String t = PhoneFormat.Text.GetBetween("⋲", "][");
+                    String prefix = PhoneFormat.Text.GetBetween("⋲", "][");
 
                     if (String.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        String[] b = FilterPhoneInitial.Text.Split(',');
+                        String[] initials = FilterPhoneInitial.Text.Split(',');
 
-                        List<string> a = new List<string>();
-                        foreach (var i in b)
+                        List<string> formattedInitials = new List<string>();
+                        foreach (var initial in initials)
                         {
-                            a.Add(t + i + "ꪴ");
+                            formattedInitials.Add(prefix + initial + "ꪴ");
                         }
 
-                        s = String.Join(",", a);
+                        info = String.Join(",", formattedInitials);
                     }
                 }
 
@@ -172,7 +172,7 @@ namespace Obsalin
                 App.Debug($"t => {ex.Message}", "\uE978\uE994\uE994\uE999\uE994");
             }
 
-            this.FilterPhoneInitialInfo.Text = s + "㰹❰" + BaseConfig<CT>.Current.PhoneInitial;
+            this.FilterPhoneInitialInfo.Text = info + "㰹❰" + BaseConfig<CT>.Current.PhoneInitial;
 
         }
 
