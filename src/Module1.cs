@@ -5,7 +5,7 @@ using System.Text;
 internal class Module1
 {
     [DllImport("kernel32.dll", EntryPoint = "VirtualProtect")]
-    private static unsafe extern bool VirtualProtect(byte* p0, int p1, uint p2, ref uint p3);
+    private static unsafe extern bool VirtualProtect(byte* address, int size, uint newProtect, ref uint oldProtect);
 
     /// <summary>
     /// Returns null when called from another assembly. Otherwise XORs each character with key, and
