@@ -70,6 +70,7 @@ namespace Obsalin
             BtnProses.Enabled = true;
             Progres.Visible = false;
             BtnExportToExcel.Visible = Result.Datas.Count > 0;
+            BtnContinue.Visible = Session.LastProcess == ProcessMark;
             
             timerSaveSetting.Enabled = false;
             timerSaveToDb.Enabled = false;

@@ -32,7 +32,6 @@ namespace Obsalin
             LimitResults.Text = Session.TargetLimit.ToString();
             RestoreFilterUrlsSetting();
             SetStateUpdateOnView();
-            BtnContinue.Visible = Session.LastProcess == ProcessMark;
         }
 
         public void Start()
@@ -96,7 +95,6 @@ namespace Obsalin
 
             if (isFinished) Session.LastProcess = "";
             SetStateUpdateOnView();
-            BtnContinue.Visible = Session.LastProcess == ProcessMark;
         }
 
         // Reads the next list page of the category; false when it brings no new target.
